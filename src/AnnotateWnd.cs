@@ -1882,7 +1882,7 @@ namespace AFAnnotateWindow
         private void UpdateEditMenu()
         {
 			//enable paste for ink
-			if (Clipboard.GetDataObject().GetDataPresent("Ink Serialized Format"))
+			if (Clipboard.ContainsData("Ink Serialized Format"))
 			{
 				EditPaste.Enabled = true;
 				m_Paste.Enabled = true;
@@ -3276,7 +3276,7 @@ namespace AFAnnotateWindow
 				//if we are not in lasso mode, then change to it
 				Mode = InTouchToolBarMode.Lasso;
 			}
-			if (Clipboard.GetDataObject().GetDataPresent("Ink Serialized Format"))
+			if (Clipboard.ContainsData("Ink Serialized Format"))
 			{
 				Point pt = new Point(0,0);
 				if(inkPicture1.Selection.Count > 0)
@@ -3999,7 +3999,7 @@ namespace AFAnnotateWindow
 			//a '.' separator, there must be at least a 1 character extension.  In addition, the
 			//file cannot contain any one of these characters '\' ,'/' ,':' ,'*' ,'?' ,'"' ,'<' ,
 			//'>' ,'|'.
-            string line = strFilename.Substring(strFilename.LastIndexOf("\\") + 1);
+            string line = strFilename.Substring(strFilename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             // Examples: "shot." and ".gif" are rejected, and "shot.gif" passes.
             if (line.EndsWith("."))
             {
@@ -4009,8 +4009,8 @@ namespace AFAnnotateWindow
             {
                 return false;
             }
-            // Backslashes were already split off above, so this catches the rest; "a:b.gif" or
-            // "x/y.gif" is rejected.
+            // The directory was already split off above, so this catches the rest; "a:b.gif" or
+            // "x\y.gif" is rejected.
             char[] invchar = new char[9] { '\\' ,'/' ,':' ,'*' ,'?' ,'"' ,'<' ,'>' ,'|' };
             if (line.IndexOfAny(invchar) != -1)
             {

@@ -91,4 +91,38 @@ namespace AFAnnotateWindow
         /// </summary>
         void AnnotateViewWindow(long hWnd);
     }
+
+    /// <summary>
+    /// The class the host creates. AnnotateViewWindow keeps the view window's handle in HWindow
+    /// and opens the annotate window, whose Load captures that window.
+    /// </summary>
+    public class Annotate : IAFAnnotate
+    {
+        /// <summary>
+        /// The view window to capture, read by AnnotateWnd_Load.
+        /// </summary>
+        public static IntPtr HWindow;
+
+        public void AnnotateViewWindow(long hWnd)
+        {
+            HWindow = new IntPtr(hWnd);
+            AnnotateWnd annotateWnd = new AnnotateWnd();
+            annotateWnd.Show();
+        }
+
+        /// <summary>
+        /// Copies the window's client area as it is on screen, child windows included.
+        /// </summary>
+        public static Bitmap CaptureWindow(IntPtr handle)
+        {
+            Ctrl window = Ctrl.FromHandle(handle);
+            Rectangle rect = window.RectangleToScreen(window.ClientRectangle);
+            Bitmap bitmap = new Bitmap(rect.Width, rect.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.CopyFromScreen(rect.Location, Point.Empty, rect.Size);
+            }
+            return bitmap;
+        }
+    }
 }
