@@ -3321,7 +3321,9 @@ namespace AFAnnotateWindow
 				UpdateEditMenu();
 				Microsoft.Ink.Ink undoInk = this.inkPicture1.Ink.Clone();
 				int cnt = inkPicture1.Ink.Strokes.Count;
-				undoInk.DeleteStroke(undoInk.Strokes[cnt-1]);
+				// The pasted strokes are the last ones, and the undo copy leaves out all of them.
+				for (int k = 1; k <= inkCopied.Count; k++)
+					undoInk.DeleteStroke(undoInk.Strokes[cnt-k]);
 				m_stackUndo.Push(undoInk);
 				m_stackRedo.Clear();
 				UpdateUndoRedoItems();

@@ -107,46 +107,61 @@ namespace AFAnnotateWindow.Tests
         }
 
         /// <summary>
-        /// Runs action and answers each modal dialog it opens by clicking the button with the next
-        /// text of answers. Returns each dialog's message (or title).
+        /// Runs action and answers each modal dialog it opens, the topmost first, by clicking the
+        /// button with the next text of answers, once the dialog has shown for a tick. prepare, if
+        /// given, gets each dialog before its button is clicked. Returns each dialog's message
+        /// (or title) in the order answered.
         /// </summary>
-        public static List<string> Answer(Action action, params string[] answers)
+        public static List<string> Answer(Action action, Action<Form> prepare, params string[] answers)
         {
-            HashSet<Form> known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             List<string> seen = new List<string>();
-            HashSet<Form> shown = new HashSet<Form>();
+            Form waiting = null;
+            Exception failure = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));
+                if (form != waiting)
                 {
-                    if (known.Contains(form) || !form.Visible || !form.Modal) continue;
-                    // A dialog is answered on the tick after it shows, once its modal loop runs.
-                    if (!shown.Remove(form))
-                    {
-                        shown.Add(form);
-                        continue;
-                    }
-                    known.Add(form);
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    seen.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                    string answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : "Cancel";
-                    Buttons(form).First(b => b.Text.Replace("&", "") == answer).PerformClick();
+                    waiting = form;
+                    return;
                 }
+                if (form == null) return;
+                waiting = null;
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                seen.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                string answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : "Cancel";
+                try
+                {
+                    if (prepare != null) prepare(form);
+                }
+                catch (Exception error)
+                {
+                    if (failure == null) failure = error;
+                }
+                // Clicked from the dialog's own loop, so that a dialog the click opens is answered too.
+                form.BeginInvoke(new MethodInvoker(All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick));
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
             return seen;
         }
 
-        static IEnumerable<Button> Buttons(Control parent)
+        public static List<string> Answer(Action action, params string[] answers)
+        {
+            return Answer(action, null, answers);
+        }
+
+        public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control child in parent.Controls)
             {
-                if (child is Button) yield return (Button)child;
-                foreach (Button button in Buttons(child)) yield return button;
+                yield return child;
+                foreach (Control grandchild in All(child)) yield return grandchild;
             }
         }
 
