@@ -45,6 +45,10 @@ namespace AFAnnotateWindow.Tests
                 finally
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    AnnotateWnd.m_SMTPServer = "";
+                    AnnotateWnd.strSaveFileName = "";
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+                    Environment.SetEnvironmentVariable("WINDIR", null);
                     done.Set();
                 }
             });
