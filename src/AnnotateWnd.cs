@@ -3130,7 +3130,7 @@ namespace AFAnnotateWindow
             try
             {
             	strSaveFileName = strSaveFileName.Trim();
-				m_FileSave = System.Environment.GetEnvironmentVariable("TEMP") + "\\" + rm.GetString("STRING_EMAIL_FILENAME");
+				m_FileSave = System.Environment.GetEnvironmentVariable("TEMP") + Path.DirectorySeparatorChar + rm.GetString("STRING_EMAIL_FILENAME");
 				m_FileSave = m_FileSave.Trim();
                 // If it has the correct extention for new files then save the file accordingly.
                 if (m_FileSave.ToLower().EndsWith(".jpeg"))

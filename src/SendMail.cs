@@ -697,7 +697,7 @@ namespace AFAnnotateWindow
                 // On an empty name, the field is refilled with the current capture's file name, so
                 // the user can retry from a valid default.
                 string strTempFileName = AnnotateWnd.m_FileSave;
-                int iMyFilePosition = strTempFileName.LastIndexOf("\\");
+                int iMyFilePosition = strTempFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 if (iMyFilePosition != -1)
                 {
                     AttachEdit.Text = strTempFileName.Substring((iMyFilePosition + 1));
@@ -717,7 +717,7 @@ namespace AFAnnotateWindow
                 if ((strAttachName.EndsWith(".jpg")) || (strAttachName.EndsWith(".jpeg")) || (strAttachName.EndsWith(".jpe")) || (strAttachName.EndsWith(".jfif")))
                 {
 					string strTempFileName = AnnotateWnd.m_FileSave;
-					int iMyFilePosition = strTempFileName.LastIndexOf("\\");
+					int iMyFilePosition = strTempFileName.LastIndexOf(Path.DirectorySeparatorChar);
                     string strbase = "";
 
                     if (iMyFilePosition != -1)
@@ -725,10 +725,9 @@ namespace AFAnnotateWindow
                         strbase = strTempFileName.Substring((iMyFilePosition + 1));
                     }
 
-                    // The entered name is tested as a relative path, so it resolves against the
-                    // process working directory. If no such file exists, the method returns false
-                    // without showing a message.
-                    if (System.IO.File.Exists(strAttachName))
+                    // The capture file is renamed only while it still exists. If it does not, the
+                    // method returns false without showing a message.
+                    if (System.IO.File.Exists(strTempFileName))
                     {
                         // Replace swaps every occurrence of the base name within the full path.
                         // For example, C:\tmp\shot.jpg with "plan.jpg" typed gives
@@ -766,7 +765,7 @@ namespace AFAnnotateWindow
                 // A name with no dot gets ".Jpeg" appended, so "report" becomes report.Jpeg in the
                 // capture's folder.
                 string strTempFileName = AnnotateWnd.m_FileSave;
-                int iMyFilePosition = strTempFileName.LastIndexOf("\\");
+                int iMyFilePosition = strTempFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 string strbase = "";
 
                 if (iMyFilePosition != -1)
@@ -774,7 +773,7 @@ namespace AFAnnotateWindow
                     strbase = strTempFileName.Substring((iMyFilePosition + 1));
                 }
 
-                if (System.IO.File.Exists(strAttachName))
+                if (System.IO.File.Exists(strTempFileName))
                 {
                     string strPath = strTempFileName.Replace(strbase, AttachEdit.Text + ".Jpeg");
                     System.IO.File.Move(strTempFileName, strPath);
