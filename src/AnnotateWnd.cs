@@ -1560,7 +1560,7 @@ namespace AFAnnotateWindow
         void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs ppea)
         {
             #region Definitions
-            RectangleF rectPage = ppea.Graphics.VisibleClipBounds;
+            RectangleF rectPage = ppea.PageBounds;
 
             ppea.PageSettings.Margins.Top = 20;
             ppea.PageSettings.Margins.Bottom = 30;
@@ -1569,7 +1569,7 @@ namespace AFAnnotateWindow
             float fHeight = m_image.Height;
 
             // fWidth times scaleWidth equals rectPage.Width, so the header and footer rules span
-            // the visible page width. For example, a 1600-wide image on an 800-wide clip gives a
+            // the page width. For example, a 1600-wide image on an 800-wide page gives a
             // scale of 0.5 and a rule ending at x = 800.
             float scaleWidth = (float)(rectPage.Width / fWidth);
             float scaleHeight = (float)(rectPage.Height / fHeight);
@@ -1613,16 +1613,15 @@ namespace AFAnnotateWindow
 				}
 				else
 				{
-					intTotalPages = amountOfWidthPages + amountOfWidthPages;
+					intTotalPages = amountOfWidthPages * amountOfHeightPages;
 				}
 				page = amountOfWidthPages;
 				hp = amountOfHeightPages;
 				ppea.Graphics.TranslateTransform(dX, dY);
 
-				// DrawImageUnscaled ignores the width and height arguments, so the image is drawn
-				// at its own size from (10, 50). Whatever falls beyond this page is reached by the
-				// translated tiles on later pages.
-				ppea.Graphics.DrawImageUnscaled(m_image, 10, 50, (int)(fWidth * scaleWidth), (int)(fHeight * scaleHeight));
+				// DrawImageUnscaled draws the image at its own size from (10, 50). Whatever falls
+				// beyond this page is reached by the translated tiles on later pages.
+				ppea.Graphics.DrawImageUnscaled(m_image, 10, 50);
 				cnt++;
 			}
 			else
@@ -1650,7 +1649,7 @@ namespace AFAnnotateWindow
 				dX = -(ppea.PageBounds.Width) * i;
                 dY = -(ppea.PageBounds.Height) * j;
 				ppea.Graphics.TranslateTransform(dX, dY);
-				ppea.Graphics.DrawImageUnscaled(m_image, 10, 50, (int)(fWidth * scaleWidth), (int)(fHeight * scaleHeight));
+				ppea.Graphics.DrawImageUnscaled(m_image, 10, 50);
 			}
             #endregion
 

@@ -65,9 +65,10 @@ namespace AFAnnotateWindow.Tests
             }
         }
 
-        public static AnnotateWnd OpenFromHost()
+        public static AnnotateWnd OpenFromHost(int width = 480)
         {
             HostForm host = new HostForm();
+            host.ClientSize = new Size(width, 320);
             host.Show();
             Pump();
             host.m_annotateBtn.PerformClick();
