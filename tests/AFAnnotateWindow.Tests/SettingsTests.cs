@@ -12,8 +12,6 @@ namespace AFAnnotateWindow.Tests
 {
     public class SettingsTests
     {
-        static MenuItem Item(AnnotateWnd wnd, string name) { return Ui.Get<MenuItem>(wnd, name); }
-        static void Menu(AnnotateWnd wnd, string handler, string item) { Ui.Call(wnd, handler, Item(wnd, item), EventArgs.Empty); }
 
         static string NewDir(string name)
         {
@@ -60,12 +58,12 @@ namespace AFAnnotateWindow.Tests
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
 
                 AnnotateWnd wnd = Ui.OpenFromHost();
-                Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
-                Menu(wnd, "MenuItemPenTip_Click", "mnuPenRectangleTipItem");
-                Ui.Answer(() => Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f => Ui.All(f).OfType<TrackBar>().Single().Value = 20, "OK");
-                Ui.Answer(() => Menu(wnd, "MenuItemHighlighterSettings_Click", "mnuHilighterTransparency"), f => Ui.All(f).OfType<TrackBar>().Single().Value = 60, "OK");
-                Menu(wnd, "MenuItemEraserMode_Click", "tbarmnuEraserStrokeItem");
-                Menu(wnd, "MenuItemEraserSize_Click", "mnuEraserSmallSizeItem");
+                Ui.Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
+                Ui.Menu(wnd, "MenuItemPenTip_Click", "mnuPenRectangleTipItem");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f => Ui.All(f).OfType<TrackBar>().Single().Value = 20, "OK");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemHighlighterSettings_Click", "mnuHilighterTransparency"), f => Ui.All(f).OfType<TrackBar>().Single().Value = 60, "OK");
+                Ui.Menu(wnd, "MenuItemEraserMode_Click", "tbarmnuEraserStrokeItem");
+                Ui.Menu(wnd, "MenuItemEraserSize_Click", "mnuEraserSmallSizeItem");
                 wnd.m_penAttributes.Color = Color.Blue;
                 wnd.m_highlighterAttributes.Color = Color.Lime;
                 int[] penColors = Enumerable.Range(1, 16).ToArray(), highlighterColors = Enumerable.Range(100, 16).ToArray();
@@ -87,10 +85,10 @@ namespace AFAnnotateWindow.Tests
                 Assert.Equal(highlighterColors, Ui.Get<int[]>(wnd, "arrHighlightersColors"));
                 Assert.Equal(InkOverlayEraserMode.StrokeErase, wnd.EraserAttributes.Mode);
                 Assert.Equal(100, wnd.EraserAttributes.Size);
-                Assert.True(Item(wnd, "mnuPenSize4ptItem").Checked && Item(wnd, "tbarmnuPenRectangleTipItem").Checked && Item(wnd, "mnuEraserStrokeItem").Checked);
-                Assert.True(Item(wnd, "tbarmnuEraserSmallSizeItem").Checked);
-                Assert.False(Item(wnd, "mnuPenSize1ptItem").Checked || Item(wnd, "mnuPenBallTipItem").Checked || Item(wnd, "mnuEraserPointItem").Checked);
-                Assert.False(Item(wnd, "mnuEraserSizeItem").Enabled || Item(wnd, "tbarmnuEraserSizeItem").Enabled);
+                Assert.True(Ui.Item(wnd, "mnuPenSize4ptItem").Checked && Ui.Item(wnd, "tbarmnuPenRectangleTipItem").Checked && Ui.Item(wnd, "mnuEraserStrokeItem").Checked);
+                Assert.True(Ui.Item(wnd, "tbarmnuEraserSmallSizeItem").Checked);
+                Assert.False(Ui.Item(wnd, "mnuPenSize1ptItem").Checked || Ui.Item(wnd, "mnuPenBallTipItem").Checked || Ui.Item(wnd, "mnuEraserPointItem").Checked);
+                Assert.False(Ui.Item(wnd, "mnuEraserSizeItem").Enabled || Ui.Item(wnd, "tbarmnuEraserSizeItem").Enabled);
                 Assert.Equal("localhost", AnnotateWnd.m_SMTPServer);
                 Assert.True(AnnotateWnd.m_SendMail.Enabled && AnnotateWnd.FileEMail.Enabled);
             });
@@ -107,7 +105,7 @@ namespace AFAnnotateWindow.Tests
                 Environment.SetEnvironmentVariable("WINDIR", windows);
 
                 AnnotateWnd wnd = Ui.OpenFromHost();
-                Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
+                Ui.Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
                 wnd.Close();
                 Assert.False(Directory.Exists(missing));
                 wnd = Ui.OpenFromHost();

@@ -14,8 +14,6 @@ namespace AFAnnotateWindow.Tests
         static Strokes Strokes(AnnotateWnd wnd) { return Picture(wnd).Ink.Strokes; }
         static Stroke Last(AnnotateWnd wnd) { return Strokes(wnd)[Strokes(wnd).Count - 1]; }
         static Point[] Points(Stroke stroke) { return Ui.Get<Point[]>(stroke, "m_points"); }
-        static MenuItem Item(AnnotateWnd wnd, string name) { return Ui.Get<MenuItem>(wnd, name); }
-        static void Menu(AnnotateWnd wnd, string handler, string item) { Ui.Call(wnd, handler, Item(wnd, item), EventArgs.Empty); }
         static void Line(AnnotateWnd wnd, int y) { Ui.Drag(wnd, new Point(60, y), new Point(150, y), new Point(240, y)); }
 
         static void Toolbar(AnnotateWnd wnd, string button)
@@ -44,27 +42,27 @@ namespace AFAnnotateWindow.Tests
             Ui.Run(() =>
             {
                 AnnotateWnd wnd = Ui.OpenFromHost();
-                Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize5ptItem");
-                Menu(wnd, "MenuItemPenTip_Click", "tbarmnuPenRectangleTipItem");
-                Ui.Answer(() => Menu(wnd, "MenuItemPenColors_Click", "tbarmnuColorItem"), Pick(Color.Blue), "OK");
-                Ui.Answer(() => Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f => Slider(f).Value = 40, "OK");
+                Ui.Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize5ptItem");
+                Ui.Menu(wnd, "MenuItemPenTip_Click", "tbarmnuPenRectangleTipItem");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenColors_Click", "tbarmnuColorItem"), Pick(Color.Blue), "OK");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f => Slider(f).Value = 40, "OK");
                 Line(wnd, 300);
                 DrawingAttributes first = Last(wnd).DrawingAttributes;
                 Assert.Equal(150f, first.Width);
                 Assert.Equal(PenTip.Rectangle, first.PenTip);
                 Assert.Equal(Color.Blue.ToArgb(), first.Color.ToArgb());
                 Assert.Equal(102, first.Transparency);
-                Assert.True(Item(wnd, "tbarmnuPenSize5ptItem").Checked && Item(wnd, "mnuPenRectangleTipItem").Checked);
-                Assert.False(Item(wnd, "mnuPenSize1ptItem").Checked || Item(wnd, "tbarmnuPenBallTipItem").Checked);
+                Assert.True(Ui.Item(wnd, "tbarmnuPenSize5ptItem").Checked && Ui.Item(wnd, "mnuPenRectangleTipItem").Checked);
+                Assert.False(Ui.Item(wnd, "mnuPenSize1ptItem").Checked || Ui.Item(wnd, "tbarmnuPenBallTipItem").Checked);
 
                 float[] sizes = { 10, 60, 100, 120, 150 };
                 for (int i = 0; i < 5; i++)
                 {
-                    Menu(wnd, "MenuItemPenSize_Click", "tbarmnuPenSize" + (i + 1) + "ptItem");
+                    Ui.Menu(wnd, "MenuItemPenSize_Click", "tbarmnuPenSize" + (i + 1) + "ptItem");
                     Line(wnd, 230 + 10 * i);
                     Assert.Equal(sizes[i], Last(wnd).DrawingAttributes.Width);
                 }
-                Menu(wnd, "MenuItemPenTip_Click", "mnuPenBallTipItem");
+                Ui.Menu(wnd, "MenuItemPenTip_Click", "mnuPenBallTipItem");
                 Line(wnd, 290);
                 Assert.Equal(PenTip.Ball, Last(wnd).DrawingAttributes.PenTip);
                 Assert.Equal(150f, Strokes(wnd)[0].DrawingAttributes.Width);
@@ -91,8 +89,8 @@ namespace AFAnnotateWindow.Tests
                 Assert.InRange(blend.B, 70, 110);
                 Assert.Equal(Color.SteelBlue.ToArgb(), shown.GetPixel(100, 80).ToArgb());
 
-                Ui.Answer(() => Menu(wnd, "MenuItemHilighterColors_Click", "mnuHilighterColorItem"), Pick(Color.Blue), "OK");
-                Ui.Answer(() => Menu(wnd, "MenuItemHighlighterSettings_Click", "tbarmnuHilighterTransparency"), f => Slider(f).Value = 90, "Cancel");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemHilighterColors_Click", "mnuHilighterColorItem"), Pick(Color.Blue), "OK");
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemHighlighterSettings_Click", "tbarmnuHilighterTransparency"), f => Slider(f).Value = 90, "Cancel");
                 Line(wnd, 140);
                 Assert.Equal(Color.Blue.ToArgb(), Last(wnd).DrawingAttributes.Color.ToArgb());
                 Assert.Equal(128, Last(wnd).DrawingAttributes.Transparency);
@@ -107,14 +105,14 @@ namespace AFAnnotateWindow.Tests
                 AnnotateWnd wnd = Ui.OpenFromHost();
                 Line(wnd, 250);
                 Line(wnd, 290);
-                Menu(wnd, "MenuItemEraserMode_Click", "tbarmnuEraserStrokeItem");
-                Assert.False(Item(wnd, "mnuEraserSizeItem").Enabled || Item(wnd, "tbarmnuEraserSizeItem").Enabled);
+                Ui.Menu(wnd, "MenuItemEraserMode_Click", "tbarmnuEraserStrokeItem");
+                Assert.False(Ui.Item(wnd, "mnuEraserSizeItem").Enabled || Ui.Item(wnd, "tbarmnuEraserSizeItem").Enabled);
                 Ui.Drag(wnd, new Point(150, 240), new Point(150, 262));
                 Assert.Equal(1, Strokes(wnd).Count);
                 Assert.InRange(Strokes(wnd).GetBoundingBox().Y, 290 * 2540 / 96 - 30, 290 * 2540 / 96 + 30);
 
-                Menu(wnd, "MenuItemEraserMode_Click", "mnuEraserPointItem");
-                Assert.True(Item(wnd, "mnuEraserSizeItem").Enabled && Item(wnd, "tbarmnuEraserSizeItem").Enabled);
+                Ui.Menu(wnd, "MenuItemEraserMode_Click", "mnuEraserPointItem");
+                Assert.True(Ui.Item(wnd, "mnuEraserSizeItem").Enabled && Ui.Item(wnd, "tbarmnuEraserSizeItem").Enabled);
                 string[] items = { "tbarmnuEraserSmallSizeItem", "mnuEraserMediumSizeItem", "tbarmnuEraserLargeSizeItem" };
                 int[] widths = { 100, 300, 600 };
                 for (int i = 0; i < 3; i++)
@@ -122,7 +120,7 @@ namespace AFAnnotateWindow.Tests
                     Picture(wnd).Ink.DeleteStrokes();
                     Toolbar(wnd, "m_PenBtn");
                     Line(wnd, 200);
-                    Menu(wnd, "MenuItemEraserSize_Click", items[i]);
+                    Ui.Menu(wnd, "MenuItemEraserSize_Click", items[i]);
                     Ui.Drag(wnd, new Point(150, 190), new Point(150, 210));
                     Assert.Equal(2, Strokes(wnd).Count);
                     int gap = Points(Strokes(wnd)[1]).Min(p => p.X) - Points(Strokes(wnd)[0]).Max(p => p.X);
@@ -148,10 +146,10 @@ namespace AFAnnotateWindow.Tests
                 Assert.Equal(InkOverlayEditingMode.Select, Picture(wnd).EditingMode);
                 Lasso(wnd, 235, 265);
                 Assert.Equal(1, Picture(wnd).Selection.Count);
-                Assert.True(Ui.Get<ToolBarButton>(wnd, "m_Copy").Enabled && Item(wnd, "EditCut").Enabled && Item(wnd, "EditClearSelection").Enabled);
+                Assert.True(Ui.Get<ToolBarButton>(wnd, "m_Copy").Enabled && Ui.Item(wnd, "EditCut").Enabled && Ui.Item(wnd, "EditClearSelection").Enabled);
 
                 Ui.Click(wnd, "EditCopy_Click");
-                Assert.True(Clipboard.ContainsData("Ink Serialized Format") && Item(wnd, "EditPaste").Enabled);
+                Assert.True(Clipboard.ContainsData("Ink Serialized Format") && Ui.Item(wnd, "EditPaste").Enabled);
                 Rectangle copied = Picture(wnd).Selection.GetBoundingBox();
                 int step = Math.Min(copied.Width, copied.Height);
                 Ui.Click(wnd, "EditPaste_Click");
@@ -194,14 +192,14 @@ namespace AFAnnotateWindow.Tests
                 Ui.Click(wnd, "EditRedo_Click");
                 Ui.Click(wnd, "EditRedo_Click");
                 Assert.Equal(4, Strokes(wnd).Count);
-                Assert.False(Item(wnd, "EditRedo").Enabled);
-                Assert.True(Item(wnd, "EditUndo").Enabled);
+                Assert.False(Ui.Item(wnd, "EditRedo").Enabled);
+                Assert.True(Ui.Item(wnd, "EditUndo").Enabled);
 
                 Assert.Equal(new[] { Ui.Text("STRING_EDIT_CLEAR") }, Ui.Answer(() => Ui.Click(wnd, "EditClearAll_Click"), "No"));
                 Assert.Equal(4, Strokes(wnd).Count);
                 Ui.Answer(() => Ui.Click(wnd, "EditClearAll_Click"), "Yes");
                 Assert.Equal(0, Strokes(wnd).Count);
-                Assert.False(Item(wnd, "EditUndo").Enabled || Item(wnd, "EditRedo").Enabled || Item(wnd, "EditClear").Enabled);
+                Assert.False(Ui.Item(wnd, "EditUndo").Enabled || Ui.Item(wnd, "EditRedo").Enabled || Ui.Item(wnd, "EditClear").Enabled);
             });
         }
 
@@ -211,10 +209,10 @@ namespace AFAnnotateWindow.Tests
             Ui.Run(() =>
             {
                 AnnotateWnd wnd = Ui.OpenFromHost();
-                Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
-                Menu(wnd, "MenuItemPenTip_Click", "mnuPenRectangleTipItem");
-                Menu(wnd, "MenuItemEraserMode_Click", "mnuEraserStrokeItem");
-                Menu(wnd, "MenuItemEraserSize_Click", "mnuEraserLargeSizeItem");
+                Ui.Menu(wnd, "MenuItemPenSize_Click", "mnuPenSize4ptItem");
+                Ui.Menu(wnd, "MenuItemPenTip_Click", "mnuPenRectangleTipItem");
+                Ui.Menu(wnd, "MenuItemEraserMode_Click", "mnuEraserStrokeItem");
+                Ui.Menu(wnd, "MenuItemEraserSize_Click", "mnuEraserLargeSizeItem");
                 Ui.Click(wnd, "RestoreDefaults_Click");
 
                 Assert.Equal(InTouchToolBarMode.Pen, wnd.Mode);
@@ -224,9 +222,9 @@ namespace AFAnnotateWindow.Tests
                 Assert.Equal(Color.Yellow.ToArgb(), wnd.m_highlighterAttributes.Color.ToArgb());
                 Assert.Equal(InkOverlayEraserMode.PointErase, wnd.EraserAttributes.Mode);
                 Assert.Equal(300, wnd.EraserAttributes.Size);
-                Assert.True(Item(wnd, "mnuPenSize1ptItem").Checked && Item(wnd, "tbarmnuPenBallTipItem").Checked && Item(wnd, "mnuEraserPointItem").Checked);
-                Assert.True(Item(wnd, "tbarmnuEraserMediumSizeItem").Checked && Item(wnd, "mnuEraserSizeItem").Enabled);
-                Assert.False(Item(wnd, "mnuPenSize4ptItem").Checked || Item(wnd, "mnuPenRectangleTipItem").Checked || Item(wnd, "mnuEraserLargeSizeItem").Checked);
+                Assert.True(Ui.Item(wnd, "mnuPenSize1ptItem").Checked && Ui.Item(wnd, "tbarmnuPenBallTipItem").Checked && Ui.Item(wnd, "mnuEraserPointItem").Checked);
+                Assert.True(Ui.Item(wnd, "tbarmnuEraserMediumSizeItem").Checked && Ui.Item(wnd, "mnuEraserSizeItem").Enabled);
+                Assert.False(Ui.Item(wnd, "mnuPenSize4ptItem").Checked || Ui.Item(wnd, "mnuPenRectangleTipItem").Checked || Ui.Item(wnd, "mnuEraserLargeSizeItem").Checked);
 
                 // The restored eraser is point erase at medium width.
                 Line(wnd, 200);
@@ -243,7 +241,7 @@ namespace AFAnnotateWindow.Tests
             Ui.Run(() =>
             {
                 AnnotateWnd wnd = Ui.OpenFromHost();
-                Ui.Answer(() => Menu(wnd, "MenuItemPenTransparency_Click", "tbarmnuTransparencyItem"), f =>
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "tbarmnuTransparencyItem"), f =>
                 {
                     Slider(f).Value = 40;
                     Assert.Equal(40m, Percent(f).Value);
@@ -255,7 +253,7 @@ namespace AFAnnotateWindow.Tests
                 // 150 blocks OK with its message. Mono raises Closing before the Cancel button's
                 // handler clears the flag, so Cancel shows the message once more, then closes.
                 int dialogs = 0;
-                string[] seen = Ui.Answer(() => Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f =>
+                string[] seen = Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f =>
                 {
                     if (dialogs++ > 0) return;
                     Percent(f).Text = "150";

@@ -94,6 +94,17 @@ namespace AFAnnotateWindow.Tests
             }
         }
 
+        public static MenuItem Item(AnnotateWnd wnd, string name)
+        {
+            return Get<MenuItem>(wnd, name);
+        }
+
+        /// <summary>Calls a menu handler as that menu item's click does.</summary>
+        public static void Menu(AnnotateWnd wnd, string handler, string item)
+        {
+            Call(wnd, handler, Item(wnd, item), EventArgs.Empty);
+        }
+
         /// <summary>Calls a menu item's click or select handler.</summary>
         public static void Click(AnnotateWnd wnd, string handler)
         {
