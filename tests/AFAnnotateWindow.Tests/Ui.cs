@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -40,6 +41,10 @@ namespace AFAnnotateWindow.Tests
             ManualResetEventSlim done = new ManualResetEventSlim();
             m_queue.Add(() =>
             {
+                // A folder of the test's own, with no win.ini, stands for the user and Windows folders.
+                string own = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "annotate-user", Guid.NewGuid().ToString("N"))).FullName;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", own);
+                Environment.SetEnvironmentVariable("WINDIR", own);
                 try { body(); }
                 catch (Exception e) { error = e; }
                 finally
@@ -47,8 +52,6 @@ namespace AFAnnotateWindow.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
                     AnnotateWnd.m_SMTPServer = "";
                     AnnotateWnd.strSaveFileName = "";
-                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
-                    Environment.SetEnvironmentVariable("WINDIR", null);
                     done.Set();
                 }
             });
