@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 
 namespace Microsoft.Ink
 {
@@ -36,8 +37,9 @@ namespace Microsoft.Ink
     internal static class InkGeometry
     {
         #region Rendering
-        // Fills a stroke as one path: per segment the convex hull of the tip at both ends, all
-        // hulls wound the same way, so overlaps are not painted twice.
+        // Fills a stroke as one path: per segment the convex hull of the tip at both ends. libgdiplus
+        // paints where hulls overlap (and their edges) more than once, so the path is filled opaque
+        // into a mask that is then drawn once with the stroke's transparency.
         internal static void Fill(Graphics g, Point[] ink, DrawingAttributes da, float dpiX, float dpiY)
         {
             if (ink.Length == 0)
@@ -61,7 +63,8 @@ namespace Microsoft.Ink
                     tip[i] = new PointF(w * (float)Math.Cos(i * Math.PI / 8), h * (float)Math.Sin(i * Math.PI / 8));
             }
             using (GraphicsPath path = new GraphicsPath(FillMode.Winding))
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - da.Transparency, da.Color)))
+            using (SolidBrush brush = new SolidBrush(da.Color))
+            using (ImageAttributes alpha = new ImageAttributes())
             {
                 for (int i = 0; i < Math.Max(1, pts.Length - 1); i++)
                 {
@@ -71,10 +74,16 @@ namespace Microsoft.Ink
                             cloud.Add(new PointF(end.X + t.X, end.Y + t.Y));
                     path.AddPolygon(Hull(cloud));
                 }
-                SmoothingMode mode = g.SmoothingMode;
-                g.SmoothingMode = da.AntiAliased ? SmoothingMode.AntiAlias : SmoothingMode.None;
-                g.FillPath(brush, path);
-                g.SmoothingMode = mode;
+                Rectangle bounds = Rectangle.Inflate(Rectangle.Round(path.GetBounds()), 2, 2);
+                using (Bitmap mask = new Bitmap(bounds.Width, bounds.Height))
+                using (Graphics mg = Graphics.FromImage(mask))
+                {
+                    mg.SmoothingMode = da.AntiAliased ? SmoothingMode.AntiAlias : SmoothingMode.None;
+                    mg.TranslateTransform(-bounds.X, -bounds.Y);
+                    mg.FillPath(brush, path);
+                    alpha.SetColorMatrix(new ColorMatrix { Matrix33 = (255 - da.Transparency) / 255f });
+                    g.DrawImage(mask, bounds, 0, 0, bounds.Width, bounds.Height, GraphicsUnit.Pixel, alpha);
+                }
             }
         }
 
