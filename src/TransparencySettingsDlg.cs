@@ -276,8 +276,11 @@ namespace AFAnnotateWindow
             // Required for autostart to work; Because PercentUpDown LostFocus function not called before Closing the form.
             if (m_bFlag == false)
             {
-                // Commits typed text and updates m_bFlag before Closing checks it.
+                // Commits typed text and updates m_bFlag before Closing checks it. The first valid
+                // percent after a refused one raised ValueChanged before PercentUpDown cleared the
+                // flag, so the slider (and the transparency) is moved to the committed percent here.
                 m_percentUpDown.Value = m_percentUpDown.Value;
+                PercentUpDown_ValueChanged(m_percentUpDown, EventArgs.Empty);
             }
         }
 

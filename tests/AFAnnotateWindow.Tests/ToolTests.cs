@@ -261,6 +261,20 @@ namespace AFAnnotateWindow.Tests
                 }, "OK", "OK", "Cancel", "OK").ToArray();
                 Assert.Equal(Ui.Text("TRANSPARANCY_INVALID_RANGE"), seen[1]);
                 Assert.Equal(178, wnd.m_penAttributes.Transparency);
+
+                // After the message, a valid percent and OK are applied, and the dialog reopens at it.
+                dialogs = 0;
+                seen = Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f =>
+                {
+                    if (dialogs++ == 1) return;
+                    Percent(f).Text = dialogs == 1 ? "150" : "30";
+                    Ui.Call(Percent(f), "OnLostFocus", EventArgs.Empty);
+                }, "OK", "OK", "OK").ToArray();
+                Assert.Equal(Ui.Text("TRANSPARANCY_INVALID_RANGE"), seen[1]);
+                Assert.Equal(76, wnd.m_penAttributes.Transparency);
+                decimal reopened = 0;
+                Ui.Answer(() => Ui.Menu(wnd, "MenuItemPenTransparency_Click", "mnuTransparencyItem"), f => reopened = Percent(f).Value, "Cancel");
+                Assert.Equal(30m, reopened);
             });
         }
     }
