@@ -1668,6 +1668,10 @@ namespace AFAnnotateWindow
             y1 = y + 20;
             y2 = y + 20;
             ppea.Graphics.DrawLine(myPen, x1, y1, x2, y2);
+            printFont.Dispose();
+            sb.Dispose();
+            myPen.Dispose();
+            format.Dispose();
             #endregion
 
             #region Determine Page Fit
@@ -2273,6 +2277,7 @@ namespace AFAnnotateWindow
         /// </summary>
         void PenSizeSmallItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
         {
+            System.Drawing.Bitmap oldImage = m_image;
             switch (((MenuItem)sender).Index)
             {
                 case 0:
@@ -2291,6 +2296,8 @@ namespace AFAnnotateWindow
                     m_image = new System.Drawing.Bitmap(typeof(AnnotateWnd), "5pt.bmp");
                     break;
             }
+            if (oldImage != null && oldImage != m_image)
+                oldImage.Dispose();
 
             MenuItem menuItem = (MenuItem)sender;
             String text = menuItem.Text;
@@ -2323,6 +2330,7 @@ namespace AFAnnotateWindow
         {
             MenuItem item = (MenuItem)sender;
 
+            System.Drawing.Bitmap oldImage = m_image;
             switch (((MenuItem)sender).Index)
             {
                 case 0:
@@ -2341,6 +2349,8 @@ namespace AFAnnotateWindow
                     m_image = new System.Drawing.Bitmap(typeof(AnnotateWnd), "5pt.bmp");
                     break;
             }
+            if (oldImage != null && oldImage != m_image)
+                oldImage.Dispose();
 
             StringFormat stringFormat = new StringFormat();
 
@@ -2411,10 +2421,10 @@ namespace AFAnnotateWindow
             String strPenSize = item.Text;
 
             //Get pen size here
-            int iASCIIAddress = this.Text.IndexOf('&');
+            int iASCIIAddress = strPenSize.IndexOf('&');
             if (iASCIIAddress >= 0)
             {
-                strPenSize = this.Text.Remove(iASCIIAddress, 1);
+                strPenSize = strPenSize.Remove(iASCIIAddress, 1);
             }
 
             // In the size bitmap, red pixels are recolored and white pixels take the menu

@@ -508,6 +508,7 @@ namespace AFAnnotateWindow
         private void Send_Click(object sender, System.EventArgs e)
         {
             ResourceManager resManager = new ResourceManager("AFAnnotateWindow.StringMessage", Assembly.GetExecutingAssembly());
+            Attachment a = null;
             try
             {
                 // Validate From:
@@ -570,7 +571,7 @@ namespace AFAnnotateWindow
                     // Build the mail 
                     MailMessage mailMsg = new MailMessage();
 
-                    Attachment a = new Attachment(strAttachment);
+                    a = new Attachment(strAttachment);
                     mailMsg.From = new MailAddress(FromEdit.Text);
                     mailMsg.To.Add(new MailAddress(ToEdit.Text));
                     if (CCEdit.Text != "")
@@ -588,6 +589,8 @@ namespace AFAnnotateWindow
                     // shows the error and the finally restores the cursor.
                     client.Send(mailMsg);
                     this.Cursor = Cursors.Default;
+                    // Disposing the message closes the attachment's file, so it can be deleted.
+                    mailMsg.Dispose();
 
                     // Clean up
                     if (System.IO.File.Exists(strAttachment))
@@ -608,6 +611,9 @@ namespace AFAnnotateWindow
             }
             finally
             {
+                // After a failed send the attachment still holds the capture file open.
+                if (a != null)
+                    a.Dispose();
                 resManager.ReleaseAllResources();
                 Cursor = Cursors.Default;
             }

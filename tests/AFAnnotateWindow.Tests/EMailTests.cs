@@ -64,6 +64,11 @@ namespace AFAnnotateWindow.Tests
                 Field(mail, "CCEdit").Text = "shift@example.com";
                 Field(mail, "SubjectEdit").Text = subject;
                 Field(mail, "MessageEdit").Text = "See the marked level.";
+                // A server that can't be reached shows the error and leaves the capture closed.
+                AnnotateWnd.m_SMTPServer = "nohost.invalid";
+                Assert.StartsWith("Error sending an email", Ui.Answer(() => Ui.Get<Button>(mail, "Send").PerformClick(), "OK").Single());
+                new FileStream(AnnotateWnd.m_FileSave, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                AnnotateWnd.m_SMTPServer = "localhost";
                 Assert.Empty(Ui.Answer(() => Ui.Get<Button>(mail, "Send").PerformClick()));
 
                 Assert.True(mail.IsDisposed);
