@@ -637,9 +637,9 @@ namespace AFAnnotateWindow
             this.mnuPenSize1ptItem.ShowShortcut = ((bool)(resources.GetObject("mnuPenSize1ptItem.ShowShortcut")));
             this.mnuPenSize1ptItem.Text = resources.GetString("mnuPenSize1ptItem.Text");
             this.mnuPenSize1ptItem.Visible = ((bool)(resources.GetObject("mnuPenSize1ptItem.Visible")));
-            this.mnuPenSize1ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.mnuPenSize1ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.mnuPenSize1ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.mnuPenSize1ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.mnuPenSize1ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.mnuPenSize1ptItem.Select += new System.EventHandler(this.mnuPenSize1ptItem_Select);
             // 
             // mnuPenSize2ptItem
@@ -651,9 +651,9 @@ namespace AFAnnotateWindow
             this.mnuPenSize2ptItem.ShowShortcut = ((bool)(resources.GetObject("mnuPenSize2ptItem.ShowShortcut")));
             this.mnuPenSize2ptItem.Text = resources.GetString("mnuPenSize2ptItem.Text");
             this.mnuPenSize2ptItem.Visible = ((bool)(resources.GetObject("mnuPenSize2ptItem.Visible")));
-            this.mnuPenSize2ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.mnuPenSize2ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.mnuPenSize2ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.mnuPenSize2ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.mnuPenSize2ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.mnuPenSize2ptItem.Select += new System.EventHandler(this.mnuPenSize2ptItem_Select);
             // 
             // mnuPenSize3ptItem
@@ -665,9 +665,9 @@ namespace AFAnnotateWindow
             this.mnuPenSize3ptItem.ShowShortcut = ((bool)(resources.GetObject("mnuPenSize3ptItem.ShowShortcut")));
             this.mnuPenSize3ptItem.Text = resources.GetString("mnuPenSize3ptItem.Text");
             this.mnuPenSize3ptItem.Visible = ((bool)(resources.GetObject("mnuPenSize3ptItem.Visible")));
-            this.mnuPenSize3ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.mnuPenSize3ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.mnuPenSize3ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.mnuPenSize3ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.mnuPenSize3ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.mnuPenSize3ptItem.Select += new System.EventHandler(this.mnuPenSize3ptItem_Select);
             // 
             // mnuPenSize4ptItem
@@ -679,9 +679,9 @@ namespace AFAnnotateWindow
             this.mnuPenSize4ptItem.ShowShortcut = ((bool)(resources.GetObject("mnuPenSize4ptItem.ShowShortcut")));
             this.mnuPenSize4ptItem.Text = resources.GetString("mnuPenSize4ptItem.Text");
             this.mnuPenSize4ptItem.Visible = ((bool)(resources.GetObject("mnuPenSize4ptItem.Visible")));
-            this.mnuPenSize4ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.mnuPenSize4ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.mnuPenSize4ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.mnuPenSize4ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.mnuPenSize4ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.mnuPenSize4ptItem.Select += new System.EventHandler(this.mnuPenSize4ptItem_Select);
             // 
             // mnuPenSize5ptItem
@@ -693,9 +693,9 @@ namespace AFAnnotateWindow
             this.mnuPenSize5ptItem.ShowShortcut = ((bool)(resources.GetObject("mnuPenSize5ptItem.ShowShortcut")));
             this.mnuPenSize5ptItem.Text = resources.GetString("mnuPenSize5ptItem.Text");
             this.mnuPenSize5ptItem.Visible = ((bool)(resources.GetObject("mnuPenSize5ptItem.Visible")));
-            this.mnuPenSize5ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.mnuPenSize5ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.mnuPenSize5ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.mnuPenSize5ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.mnuPenSize5ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.mnuPenSize5ptItem.Select += new System.EventHandler(this.mnuPenSize5ptItem_Select);
             // 
             // mnuTipItem
@@ -1137,7 +1137,7 @@ namespace AFAnnotateWindow
             this.tbarPenMenu.ShowShortcut = ((bool)(resources.GetObject("tbarPenMenu.ShowShortcut")));
             this.tbarPenMenu.Text = resources.GetString("tbarPenMenu.Text");
             this.tbarPenMenu.Visible = ((bool)(resources.GetObject("tbarPenMenu.Visible")));
-            this.tbarPenMenu.Click += new System.EventHandler(this.tbarHilighterMenu_Click);
+            this.tbarPenMenu.Click += new System.EventHandler(this.tbarMenu_Click);
             // 
             // tbarmnuColorItem
             // 
@@ -1175,9 +1175,9 @@ namespace AFAnnotateWindow
             this.tbarmnuPenSize1ptItem.ShowShortcut = ((bool)(resources.GetObject("tbarmnuPenSize1ptItem.ShowShortcut")));
             this.tbarmnuPenSize1ptItem.Text = resources.GetString("tbarmnuPenSize1ptItem.Text");
             this.tbarmnuPenSize1ptItem.Visible = ((bool)(resources.GetObject("tbarmnuPenSize1ptItem.Visible")));
-            this.tbarmnuPenSize1ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.tbarmnuPenSize1ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.tbarmnuPenSize1ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.tbarmnuPenSize1ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.tbarmnuPenSize1ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.tbarmnuPenSize1ptItem.Select += new System.EventHandler(this.tbarmnuPenSize1ptItem_Select);
             // 
             // tbarmnuPenSize2ptItem
@@ -1189,9 +1189,9 @@ namespace AFAnnotateWindow
             this.tbarmnuPenSize2ptItem.ShowShortcut = ((bool)(resources.GetObject("tbarmnuPenSize2ptItem.ShowShortcut")));
             this.tbarmnuPenSize2ptItem.Text = resources.GetString("tbarmnuPenSize2ptItem.Text");
             this.tbarmnuPenSize2ptItem.Visible = ((bool)(resources.GetObject("tbarmnuPenSize2ptItem.Visible")));
-            this.tbarmnuPenSize2ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.tbarmnuPenSize2ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.tbarmnuPenSize2ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.tbarmnuPenSize2ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.tbarmnuPenSize2ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.tbarmnuPenSize2ptItem.Select += new System.EventHandler(this.tbarmnuPenSize2ptItem_Select);
             // 
             // tbarmnuPenSize3ptItem
@@ -1203,9 +1203,9 @@ namespace AFAnnotateWindow
             this.tbarmnuPenSize3ptItem.ShowShortcut = ((bool)(resources.GetObject("tbarmnuPenSize3ptItem.ShowShortcut")));
             this.tbarmnuPenSize3ptItem.Text = resources.GetString("tbarmnuPenSize3ptItem.Text");
             this.tbarmnuPenSize3ptItem.Visible = ((bool)(resources.GetObject("tbarmnuPenSize3ptItem.Visible")));
-            this.tbarmnuPenSize3ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.tbarmnuPenSize3ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.tbarmnuPenSize3ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.tbarmnuPenSize3ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.tbarmnuPenSize3ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.tbarmnuPenSize3ptItem.Select += new System.EventHandler(this.tbarmnuPenSize3ptItem_Select);
             // 
             // tbarmnuPenSize4ptItem
@@ -1217,9 +1217,9 @@ namespace AFAnnotateWindow
             this.tbarmnuPenSize4ptItem.ShowShortcut = ((bool)(resources.GetObject("tbarmnuPenSize4ptItem.ShowShortcut")));
             this.tbarmnuPenSize4ptItem.Text = resources.GetString("tbarmnuPenSize4ptItem.Text");
             this.tbarmnuPenSize4ptItem.Visible = ((bool)(resources.GetObject("tbarmnuPenSize4ptItem.Visible")));
-            this.tbarmnuPenSize4ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.tbarmnuPenSize4ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.tbarmnuPenSize4ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.tbarmnuPenSize4ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.tbarmnuPenSize4ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.tbarmnuPenSize4ptItem.Select += new System.EventHandler(this.tbarmnuPenSize4ptItem_Select);
             // 
             // tbarmnuPenSize5ptItem
@@ -1231,9 +1231,9 @@ namespace AFAnnotateWindow
             this.tbarmnuPenSize5ptItem.ShowShortcut = ((bool)(resources.GetObject("tbarmnuPenSize5ptItem.ShowShortcut")));
             this.tbarmnuPenSize5ptItem.Text = resources.GetString("tbarmnuPenSize5ptItem.Text");
             this.tbarmnuPenSize5ptItem.Visible = ((bool)(resources.GetObject("tbarmnuPenSize5ptItem.Visible")));
-            this.tbarmnuPenSize5ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeSmallItem_DrawItem);
+            this.tbarmnuPenSize5ptItem.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PenSizeItem_DrawItem);
             this.tbarmnuPenSize5ptItem.Click += new System.EventHandler(this.MenuItemPenSize_Click);
-            this.tbarmnuPenSize5ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeSmallItem_MeasureItem);
+            this.tbarmnuPenSize5ptItem.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.PenSizeItem_MeasureItem);
             this.tbarmnuPenSize5ptItem.Select += new System.EventHandler(this.tbarmnuPenSize5ptItem_Select);
             // 
             // tbarmnuTipItem
@@ -1292,7 +1292,7 @@ namespace AFAnnotateWindow
             this.tbarHilighterMenu.ShowShortcut = ((bool)(resources.GetObject("tbarHilighterMenu.ShowShortcut")));
             this.tbarHilighterMenu.Text = resources.GetString("tbarHilighterMenu.Text");
             this.tbarHilighterMenu.Visible = ((bool)(resources.GetObject("tbarHilighterMenu.Visible")));
-            this.tbarHilighterMenu.Click += new System.EventHandler(this.tbarHilighterMenu_Click);
+            this.tbarHilighterMenu.Click += new System.EventHandler(this.tbarMenu_Click);
             // 
             // tbarmnuHilighterColorItem
             // 
@@ -1327,7 +1327,7 @@ namespace AFAnnotateWindow
             this.tbarEraserMenu.ShowShortcut = ((bool)(resources.GetObject("tbarEraserMenu.ShowShortcut")));
             this.tbarEraserMenu.Text = resources.GetString("tbarEraserMenu.Text");
             this.tbarEraserMenu.Visible = ((bool)(resources.GetObject("tbarEraserMenu.Visible")));
-            this.tbarEraserMenu.Click += new System.EventHandler(this.tbarHilighterMenu_Click);
+            this.tbarEraserMenu.Click += new System.EventHandler(this.tbarMenu_Click);
             // 
             // tbarmnuEraserModeItem
             // 
@@ -1417,7 +1417,7 @@ namespace AFAnnotateWindow
             this.tbarLassoMenu.ShowShortcut = ((bool)(resources.GetObject("tbarLassoMenu.ShowShortcut")));
             this.tbarLassoMenu.Text = resources.GetString("tbarLassoMenu.Text");
             this.tbarLassoMenu.Visible = ((bool)(resources.GetObject("tbarLassoMenu.Visible")));
-            this.tbarLassoMenu.Click += new System.EventHandler(this.tbarHilighterMenu_Click);
+            this.tbarLassoMenu.Click += new System.EventHandler(this.tbarMenu_Click);
             this.tbarLassoMenu.Select += new System.EventHandler(this.tbarLassoMenu_Select);
             // 
             // menuItem4
@@ -2269,13 +2269,13 @@ namespace AFAnnotateWindow
   		    rm.ReleaseAllResources();
 		}
                  
-        #region menuItem_MeasureItem
+        #region PenSizeItem_MeasureItem
         /// <summary>
         /// Index 0 to 4 selects the embedded bitmap for that size, and any other index keeps
         /// whatever m_image held before. Both size submenus share this handler, so their items must
         /// stay in the same order.
         /// </summary>
-        void PenSizeSmallItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
+        void PenSizeItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
         {
             System.Drawing.Bitmap oldImage = m_image;
             switch (((MenuItem)sender).Index)
@@ -2321,12 +2321,12 @@ namespace AFAnnotateWindow
         }
         #endregion
 
-        #region menuItem_DrawItem
+        #region PenSizeItem_DrawItem
         /// <summary>
         /// Layout: the check box sits at the left edge, then text and image follow in the order set
         /// by m_alignLeft, with half the check width as the gap.
         /// </summary>
-        private void PenSizeSmallItem_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
+        private void PenSizeItem_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
             MenuItem item = (MenuItem)sender;
 
@@ -2932,7 +2932,7 @@ namespace AFAnnotateWindow
         /// Shared by the Pen, Highlighter, Eraser and Lasso items of the Tools menu; the case
         /// numbers follow their Index there.
         /// </summary>
-        private void tbarHilighterMenu_Click(object sender, System.EventArgs e)
+        private void tbarMenu_Click(object sender, System.EventArgs e)
         {
             switch (((MenuItem)sender).Index)
             {
