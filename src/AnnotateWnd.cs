@@ -2421,10 +2421,10 @@ namespace AFAnnotateWindow
             String strPenSize = item.Text;
 
             //Get pen size here
-            int iASCIIAddress = strPenSize.IndexOf('&');
-            if (iASCIIAddress >= 0)
+            int iAmpersandIndex = strPenSize.IndexOf('&');
+            if (iAmpersandIndex >= 0)
             {
-                strPenSize = strPenSize.Remove(iASCIIAddress, 1);
+                strPenSize = strPenSize.Remove(iAmpersandIndex, 1);
             }
 
             // In the size bitmap, red pixels are recolored and white pixels take the menu
@@ -3117,17 +3117,17 @@ namespace AFAnnotateWindow
             #region Introduction
             Bitmap output = new Bitmap(this.inkPicture1.Width, this.inkPicture1.Height);
 
-            using (Graphics screenGrapgics = Graphics.FromImage(output))
+            using (Graphics screenGraphics = Graphics.FromImage(output))
             {
-                screenGrapgics.Clear(Color.White);
+                screenGraphics.Clear(Color.White);
 
                 if (this.inkPicture1.Image != null)
                 {
-                    screenGrapgics.DrawImage(this.inkPicture1.Image, this.inkPicture1.ClientRectangle, this.inkPicture1.ClientRectangle,
+                    screenGraphics.DrawImage(this.inkPicture1.Image, this.inkPicture1.ClientRectangle, this.inkPicture1.ClientRectangle,
                         GraphicsUnit.Pixel);
                 }
 
-                this.inkPicture1.Renderer.Draw(screenGrapgics, this.inkPicture1.Ink.Strokes);
+                this.inkPicture1.Renderer.Draw(screenGraphics, this.inkPicture1.Ink.Strokes);
             }
 			System.Resources.ResourceManager rm = new System.Resources.ResourceManager("AFAnnotateWindow.StringMessage", System.Reflection.Assembly.GetExecutingAssembly());
 
@@ -3918,16 +3918,16 @@ namespace AFAnnotateWindow
 			Bitmap output = new Bitmap(this.inkPicture1.Width, this.inkPicture1.Height);
 
 			// Draw ink strokes into bitmap with background image.
-			using (Graphics screenGrapgics = Graphics.FromImage(output))
+			using (Graphics screenGraphics = Graphics.FromImage(output))
 			{
-				screenGrapgics.Clear(Color.White);
+				screenGraphics.Clear(Color.White);
 
 				if (this.inkPicture1.Image != null)
 				{
-					screenGrapgics.DrawImage(this.inkPicture1.Image, this.inkPicture1.ClientRectangle, this.inkPicture1.ClientRectangle,
+					screenGraphics.DrawImage(this.inkPicture1.Image, this.inkPicture1.ClientRectangle, this.inkPicture1.ClientRectangle,
 						GraphicsUnit.Pixel);
 				}
-				this.inkPicture1.Renderer.Draw(screenGrapgics, this.inkPicture1.Ink.Strokes);
+				this.inkPicture1.Renderer.Draw(screenGraphics, this.inkPicture1.Ink.Strokes);
 			}
 
 			System.Resources.ResourceManager rm = new System.Resources.ResourceManager("AFAnnotateWindow.StringMessage", System.Reflection.Assembly.GetExecutingAssembly());

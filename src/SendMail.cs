@@ -711,7 +711,7 @@ namespace AFAnnotateWindow
                 AttachEdit.Focus();
                 return false;
             }
-            if (!ValidateAttachementName(strAttachName))
+            if (!ValidateAttachmentName(strAttachName))
             {
                 MessageBox.Show(resManager.GetString("MSGBOX_INVALID_ATTACHMENT"), resManager.GetString("MSGBOX_CAPTION_STRING"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 AttachEdit.Focus();
@@ -796,15 +796,15 @@ namespace AFAnnotateWindow
             return true;
         }
 
-        private bool ValidateAttachementName(string strFilename)
+        private bool ValidateAttachmentName(string strFilename)
         {
             // This rejects a trailing dot and any character Windows forbids in file names. The
             // name must be a bare file name, not a path.
             if ((strFilename.EndsWith(".")) || (strFilename.LastIndexOf("\\") > -1))
                 return false;
 
-            char[] strDummy = "\\/:*?\"<>|".ToCharArray();
-            if (strFilename.IndexOfAny(strDummy) != -1)
+            char[] invalidChars = "\\/:*?\"<>|".ToCharArray();
+            if (strFilename.IndexOfAny(invalidChars) != -1)
                 return false;
 
             return true;

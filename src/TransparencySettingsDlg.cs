@@ -38,7 +38,7 @@ namespace AFAnnotateWindow
         /// box holds text that is not a whole number from 0 to 100. While true, syncing stops in
         /// both directions and closing is blocked.
         /// </summary>
-        public static bool m_bFlag = false;
+        public static bool m_bInvalidPercent = false;
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -208,7 +208,7 @@ namespace AFAnnotateWindow
 
 		private void TransparencyBar_ValueChanged(object sender, System.EventArgs e)
 		{
-            if (m_bFlag == false)
+            if (m_bInvalidPercent == false)
             {
                 decimal num = (decimal)(m_transparencyBar.Value - m_transparencyBar.Minimum);
                 decimal den = (decimal)(m_transparencyBar.Maximum - m_transparencyBar.Minimum);
@@ -231,7 +231,7 @@ namespace AFAnnotateWindow
 
         private void PercentUpDown_ValueChanged(System.Object sender, System.EventArgs e)
         {
-            if (m_bFlag == false)
+            if (m_bInvalidPercent == false)
             {
                 decimal currVal = m_percentUpDown.Value / (new decimal(100));
                 int diff = (m_transparencyBar.Maximum - m_transparencyBar.Minimum);
@@ -248,7 +248,7 @@ namespace AFAnnotateWindow
         {
             // The OK button's DialogResult closes the form, so this check is what keeps an invalid
             // entry from being accepted.
-            if (m_bFlag == true)
+            if (m_bInvalidPercent == true)
             {
                 ResourceManager stringManager = new ResourceManager("AFAnnotateWindow.StringMessage", Assembly.GetExecutingAssembly());
 
@@ -268,17 +268,18 @@ namespace AFAnnotateWindow
         [System.Security.Permissions.UIPermission(System.Security.Permissions.SecurityAction.Assert, Window = System.Security.Permissions.UIPermissionWindow.AllWindows)]
         private void m_okBtn_Click(object sender, System.EventArgs e)
         {
-            if (m_bFlag == true)
+            if (m_bInvalidPercent == true)
             {
                 m_percentUpDown.Focus();
             }
             
             // Required for autostart to work; Because PercentUpDown LostFocus function not called before Closing the form.
-            if (m_bFlag == false)
+            if (m_bInvalidPercent == false)
             {
-                // Commits typed text and updates m_bFlag before Closing checks it. The first valid
-                // percent after a refused one raised ValueChanged before PercentUpDown cleared the
-                // flag, so the slider (and the transparency) is moved to the committed percent here.
+                // Commits typed text and updates m_bInvalidPercent before Closing checks it. The
+                // first valid percent after a refused one raised ValueChanged before PercentUpDown
+                // cleared the flag, so the slider (and the transparency) is moved to the committed
+                // percent here.
                 m_percentUpDown.Value = m_percentUpDown.Value;
                 PercentUpDown_ValueChanged(m_percentUpDown, EventArgs.Empty);
             }
@@ -287,7 +288,7 @@ namespace AFAnnotateWindow
         private void m_cancelBtn_Click(object sender, System.EventArgs e)
         {
             // Clears the flag so the Closing check does not block a cancel.
-            m_bFlag = false;
+            m_bInvalidPercent = false;
             Close();
         }
 		#endregion

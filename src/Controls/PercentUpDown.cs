@@ -17,11 +17,11 @@ namespace AFAnnotateWindow.Controls
             // Otherwise the typed text stays visible and the dialog flag is raised.
             if (!int.TryParse(Text, out value) || value < 0 || value > 100)
             {
-                TransparencySettingsDlg.m_bFlag = true;
+                TransparencySettingsDlg.m_bInvalidPercent = true;
             }
             else
             {
-                TransparencySettingsDlg.m_bFlag = false;
+                TransparencySettingsDlg.m_bInvalidPercent = false;
                 Text = this.Value.ToString(CultureInfo.CurrentUICulture);
             }
         }
@@ -32,11 +32,11 @@ namespace AFAnnotateWindow.Controls
             // Repeats the range check on focus loss so the flag matches what is displayed.
             if (!int.TryParse(Text, out value) || value < 0 || value > 100)
             {
-                TransparencySettingsDlg.m_bFlag = true;
+                TransparencySettingsDlg.m_bInvalidPercent = true;
             }
             else
             {
-                TransparencySettingsDlg.m_bFlag = false;
+                TransparencySettingsDlg.m_bInvalidPercent = false;
             }
         }
     }
