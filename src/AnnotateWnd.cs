@@ -1566,13 +1566,11 @@ namespace AFAnnotateWindow
             ppea.PageSettings.Margins.Bottom = 30;
 
             float fWidth = m_image.Width;
-            float fHeight = m_image.Height;
 
             // fWidth times scaleWidth equals rectPage.Width, so the header and footer rules span
             // the page width. For example, a 1600-wide image on an 800-wide page gives a
             // scale of 0.5 and a rule ending at x = 800.
-            float scaleWidth = (float)(rectPage.Width / fWidth);
-            float scaleHeight = (float)(rectPage.Height / fHeight);
+            float scaleWidth = rectPage.Width / fWidth;
 
             string str = "Annotate Layout";
             Font printFont = new Font("Arial", 12);
@@ -1805,9 +1803,7 @@ namespace AFAnnotateWindow
         /// </summary>
         private void InTouchToolBar_SettingChanged(object sender, System.EventArgs e)
         {
-            InTouchToolBarMode md;
-            md = this.Mode;
-            switch (md)
+            switch (this.Mode)
             {
                 case InTouchToolBarMode.Pen:
                 case InTouchToolBarMode.Highlighter:
@@ -1854,8 +1850,6 @@ namespace AFAnnotateWindow
         /// </summary>
         private void EditUndo_Click(object sender, System.EventArgs e)
         {
-            int inkCount = this.inkPicture1.Ink.Strokes.Count;
-
             // swap out current Ink data and undo stack item
             Microsoft.Ink.Ink ink = this.ReplaceInk((Microsoft.Ink.Ink)m_stackUndo.Pop());
 
@@ -1934,7 +1928,7 @@ namespace AFAnnotateWindow
 
             if (System.IO.File.Exists(userConfigFile))
             {
-                ArchestrA.Diagnostics.Logger.LogTrace("Intouch user specific config file exist at " + userConfigFile.ToString());
+                ArchestrA.Diagnostics.Logger.LogTrace("Intouch user specific config file exist at " + userConfigFile);
                 AnnotateUser32.WrapperGetPrivateProfileString("InTouch", "ApplicationDirectory", "", strBldPath, 255, userConfigFile);
             }
             else
@@ -1957,9 +1951,6 @@ namespace AFAnnotateWindow
                     {
                         using (FileStream fs = new FileStream(pathName, FileMode.Open, FileAccess.Read))
                         {
-                            string strName = pathName.ToLower();
-                            string strExt = strName.Substring(strName.LastIndexOf('.'));
-
 							//this only gonna load once
 							if (!myInkCollector.CollectingInk)
 							{
@@ -2165,7 +2156,7 @@ namespace AFAnnotateWindow
 
             if (System.IO.File.Exists(userConfigFile))
             {
-                ArchestrA.Diagnostics.Logger.LogTrace("Intouch user specific config file exist at " + userConfigFile.ToString());
+                ArchestrA.Diagnostics.Logger.LogTrace("Intouch user specific config file exist at " + userConfigFile);
                 AnnotateUser32.WrapperGetPrivateProfileString("InTouch", "ApplicationDirectory", "", strBldPath, 255, userConfigFile);
             }
             else
@@ -2189,11 +2180,6 @@ namespace AFAnnotateWindow
 					FileStream fs = new FileStream(pathName, FileMode.Create, FileAccess.ReadWrite);
 					try
 					{
-						//Detect the file type
-						string strName = pathName.ToLower();
-						string name = System.IO.Path.GetFileNameWithoutExtension(pathName);
-						string strExt = System.IO.Path.GetExtension(strName);
-
 						//Values on the pen are saved as properties
 						prop.Add(PenColor, m_penAttributes.Color.ToArgb());
 						prop.Add(PenCustomColor, arrPensColors);
@@ -2255,7 +2241,7 @@ namespace AFAnnotateWindow
 					finally
 					{
 						if (fs != null)
-							((IDisposable)fs).Dispose();
+							fs.Dispose();
 					}
                     
 				}
@@ -2300,7 +2286,6 @@ namespace AFAnnotateWindow
                 oldImage.Dispose();
 
             MenuItem menuItem = (MenuItem)sender;
-            String text = menuItem.Text;
 
             StringFormat stringFormat = new StringFormat();
             stringFormat.HotkeyPrefix = HotkeyPrefix.Show;
@@ -2331,7 +2316,7 @@ namespace AFAnnotateWindow
             MenuItem item = (MenuItem)sender;
 
             System.Drawing.Bitmap oldImage = m_image;
-            switch (((MenuItem)sender).Index)
+            switch (item.Index)
             {
                 case 0:
                     m_image = new System.Drawing.Bitmap(typeof(AnnotateWnd), "1pt.bmp");

@@ -203,21 +203,21 @@ namespace AFAnnotateWindow
 			// Scales the stored 0–255 byte to the slider's 0–100 scale. Setting the slider then
 			// rewrites the byte from the slider, so bytes off the 100-step grid can shift: 100
 			// gives 39.2, rounded to 39, then back 99.45, stored as 99.
-			m_transparencyBar.Value = (int) System.Math.Round(((double)InkDrawingAttributes.Transparency)*(100.0/255.0),0);
+			m_transparencyBar.Value = (int) System.Math.Round(InkDrawingAttributes.Transparency*(100.0/255.0),0);
 		}
 
 		private void TransparencyBar_ValueChanged(object sender, System.EventArgs e)
 		{
             if (m_bInvalidPercent == false)
             {
-                decimal num = (decimal)(m_transparencyBar.Value - m_transparencyBar.Minimum);
-                decimal den = (decimal)(m_transparencyBar.Maximum - m_transparencyBar.Minimum);
+                decimal num = m_transparencyBar.Value - m_transparencyBar.Minimum;
+                decimal den = m_transparencyBar.Maximum - m_transparencyBar.Minimum;
 
                 // With the designer range of 0 to 100, a slider at 40 gives 40 percent and 255 ×
                 // 0.4 = 102 for the pen byte. A range with Minimum equal to Maximum would divide
                 // by zero.
-                m_percentUpDown.Value = (decimal)System.Convert.ToInt32((new decimal(100)) * num / den);
-                inkPicture.DefaultDrawingAttributes.Transparency = System.Convert.ToByte((new decimal(255)) * (num / den));
+                m_percentUpDown.Value = System.Convert.ToInt32(100m * num / den);
+                inkPicture.DefaultDrawingAttributes.Transparency = System.Convert.ToByte(255m * (num / den));
             }
 		}
 
@@ -233,13 +233,13 @@ namespace AFAnnotateWindow
         {
             if (m_bInvalidPercent == false)
             {
-                decimal currVal = m_percentUpDown.Value / (new decimal(100));
+                decimal currVal = m_percentUpDown.Value / 100m;
                 int diff = (m_transparencyBar.Maximum - m_transparencyBar.Minimum);
 
                 // 40 percent gives 0 + 0.4 × 100 = 40. Setting the slider raises its ValueChanged
                 // handler, which writes the same percent back. That does not fire again because
                 // the value is unchanged.
-                m_transparencyBar.Value = System.Convert.ToInt32((decimal)m_transparencyBar.Minimum + (currVal * diff));
+                m_transparencyBar.Value = System.Convert.ToInt32(m_transparencyBar.Minimum + (currVal * diff));
             }
         }
 
